@@ -1,0 +1,6 @@
+namespace OpenCV
+{
+	public class ImgProc
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace vc.cppcli.modopts
+{
+	internal class ThisPointer
+	{
+	}
+}
