@@ -5,6 +5,15 @@ class TGMTbridge
 {
 	unsafe public static void StringToCharPointer(string @string, sbyte* output, int size)
 	{
+		sbyte* str = SystemStringToChar(@string);
+		int length = 0;
+		while (length < size - 1 && str[length] != 0)
+		{
+			output[length] = str[length];
+			length++;
+		}
+		output[length] = 0;
+		Module1.DeleteNativeBuffer((void*)str);
 	}
 
 	unsafe public static sbyte* SystemStringToChar(String str)
