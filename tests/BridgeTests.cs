@@ -35,6 +35,8 @@ public unsafe class BridgeTests
 	{
 		string key = "TGMTbridgeTests" + Guid.NewGuid().ToString("N");
 		TGMTbridgeRegistry registry = new TGMTbridgeRegistry();
+		// Without an open key every reader gives back its default.
+		Assert.Equal("none", registry.ReadValueString("name", "none"));
 		registry.Init(key);
 		try
 		{

@@ -115,7 +115,8 @@ class TGMTbridgeRegistry
 			mRegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\" + regKey, true);
 			if (mRegKey == null)
 			{
-				Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE", true).CreateSubKey(regKey);
+				using (Microsoft.Win32.RegistryKey software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE", true))
+					software.CreateSubKey(regKey).Dispose();
 				mRegKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\" + regKey, true);
 			}
 		}
@@ -145,7 +146,7 @@ class TGMTbridgeRegistry
 	public String ReadValueString(String key, String defaultValue)
 	{
 		if (mRegKey == null)
-			return "";
+			return defaultValue;
 		String value = (String)mRegKey.GetValue(key);
 		if (value == null)
 		{
