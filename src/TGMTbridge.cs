@@ -13,19 +13,16 @@ class TGMTbridge
 			length++;
 		}
 		output[length] = 0;
-		Module1.DeleteNativeBuffer((void*)str);
+		Module1.DeleteNativeBuffer(str);
 	}
 
 	unsafe public static sbyte* SystemStringToChar(String str)
 	{
-		sbyte* Ptr = (sbyte*)(void*)(System.IntPtr)Marshal.StringToHGlobalAnsi(str);
-
-		return Ptr;
+		return (sbyte*)Marshal.StringToHGlobalAnsi(str);
 	}
 
 	public static Int32 SystemStringToInt(string str)
 	{
-		Int32 i = Int32.Parse(str);
-		return i;
+		return Int32.Parse(str);
 	}
 }

@@ -25,7 +25,6 @@ namespace msclr
 						disposable.Dispose();
 					}
 				}
-				GC.KeepAlive((object)this);
 			}
 			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
@@ -37,8 +36,7 @@ namespace msclr
 			public void Dispose()
 			{
 				this.Dispose(true);
-				GC.SuppressFinalize((object)this);
-				GC.KeepAlive((object)this);
+				GC.SuppressFinalize(this);
 			}
 		}
 		internal class NativeBufferHolder : context_node_base, IDisposable
@@ -46,8 +44,7 @@ namespace msclr
 			private unsafe sbyte* _ptr;
 			private unsafe void FreeBuffer()
 			{
-				Module1.DeleteNativeBuffer((void*)this._ptr);
-				GC.KeepAlive((object)this);
+				Module1.DeleteNativeBuffer(this._ptr);
 			}
 			[HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -57,8 +54,7 @@ namespace msclr
 			public void Dispose()
 			{
 				this.Dispose(true);
-				GC.SuppressFinalize((object)this);
-				GC.KeepAlive((object)this);
+				GC.SuppressFinalize(this);
 			}
 		}
 		internal class UnicodeStringMarshaller : context_node_base, IDisposable
@@ -66,17 +62,15 @@ namespace msclr
 			private IntPtr _ip;
 			public unsafe UnicodeStringMarshaller(char** _to_object, string _from_object)
 			{
-				this._ip = Marshal.StringToHGlobalUni((string)_from_object);
-				*_to_object = (char*)((IntPtr)this._ip).ToPointer();
-				GC.KeepAlive((object)this);
+				this._ip = Marshal.StringToHGlobalUni(_from_object);
+				*_to_object = (char*)this._ip.ToPointer();
 			}
 			private void FreeString()
 			{
 				if (this._ip != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal((IntPtr)this._ip);
+					Marshal.FreeHGlobal(this._ip);
 				}
-				GC.KeepAlive((object)this);
 			}
 			[HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -86,8 +80,7 @@ namespace msclr
 			public void Dispose()
 			{
 				this.Dispose(true);
-				GC.SuppressFinalize((object)this);
-				GC.KeepAlive((object)this);
+				GC.SuppressFinalize(this);
 			}
 		}
 	}
@@ -123,25 +116,21 @@ class TGMTbridgeRegistry
 		catch (Exception)
 		{
 		}
-		GC.KeepAlive((object)this);
 	}
 	public void WriteValue(String value, int valueData)
 	{
 		if (mRegKey != null)
 			mRegKey.SetValue(value, valueData);
-		GC.KeepAlive((object)this);
 	}
 	public void WriteValue(String value, String valueData)
 	{
 		if (mRegKey != null)
 			mRegKey.SetValue(value, valueData);
-		GC.KeepAlive((object)this);
 	}
 	public void WriteValue(String value, [MarshalAs(UnmanagedType.U1)] bool valueData)
 	{
 		if (mRegKey != null)
 			mRegKey.SetValue(value, valueData);
-		GC.KeepAlive((object)this);
 	}
 	public String ReadValueString(String key, String defaultValue)
 	{
@@ -149,10 +138,7 @@ class TGMTbridgeRegistry
 			return defaultValue;
 		String value = (String)mRegKey.GetValue(key);
 		if (value == null)
-		{
-			GC.KeepAlive((object)this);
 			return defaultValue;
-		}
 		return value;
 	}
 	public Int32 ReadValueInt(String key, Int32 defaultValue)
@@ -160,28 +146,20 @@ class TGMTbridgeRegistry
 		if (mRegKey == null)
 			return defaultValue;
 
-		Object value;
-		if ((value = mRegKey.GetValue(key)) == null)
-		{ 
-			GC.KeepAlive((object)this);
+		Object value = mRegKey.GetValue(key);
+		if (value == null)
 			return defaultValue;
-		}
-		return ((Int32)value);
+		return (Int32)value;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool ReadValueBool(String key, [MarshalAs(UnmanagedType.U1)] bool defaultValue)
 	{
 		if (mRegKey == null)
 			return defaultValue;
-		Object value;
-		if ((value = mRegKey.GetValue(key)) == null)
-		{
-			GC.KeepAlive((object)this);
+		Object value = mRegKey.GetValue(key);
+		if (value == null)
 			return defaultValue;
-		}
-		bool result = ((String)value == "True");
-		GC.KeepAlive((object)this);
-		return result;
+		return (String)value == "True";
 	}
 }
 
@@ -210,12 +188,8 @@ public class OcrReader : IDisposable
 	{
 		if (this.m_ocrReaderCpp != null)
 		{
-			OcrReaderNative* nativeReader;
-			if ((nativeReader = this.m_ocrReaderCpp) != null)
-			{
-				Module1.DeleteOcrReaderNative(nativeReader, 1u);
-			}
-			this.m_ocrReaderCpp = (OcrReaderNative*)null;
+			Module1.DeleteOcrReaderNative(this.m_ocrReaderCpp, 1u);
+			this.m_ocrReaderCpp = null;
 		}
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -233,7 +207,6 @@ public class OcrReader : IDisposable
 	public void Dispose()
 	{
 		this.Dispose(true);
-		GC.SuppressFinalize((object)this);
-		GC.KeepAlive((object)this);
+		GC.SuppressFinalize(this);
 	}
 }
